@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class buttons : MonoBehaviour {
+	public bool activeBut;
+	public int butNum;
+	public GameObject level;
+
+
+	void Awake(){
+		activeBut = false;
+	}
+
+	
+	void Update () {
+		if (activeBut == true) {
+			level.GetComponent<buttonControl>().buttonCheck[butNum]=true;
+		}
+	}
+}
