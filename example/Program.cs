@@ -116,6 +116,11 @@ public static class Program {
 	static void Game() {
 		var m = Host.Get<main>();
 		Host.Until(() => m.shotActive);
+		foreach (var name in new[] { "button0", "button1" }) {
+			Console.WriteLine("user: throws at " + name);
+			Host.ClickAt(GameObject.Find(name).transform.position);
+			Host.Run(0.3f);
+		}
 		Host.Until(() => GameObject.Find("glass") == null);
 		Status(m);
 		for (int i = 0; m.ballNum > 0; i++) {

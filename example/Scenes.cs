@@ -123,6 +123,19 @@ public static class Scenes {
 		glass.AddComponent<BoxCollider>();
 		glass.transform.position = new Vector3(0, 0, 100);
 
+		var doors = new GameObject("buttonLevel");
+		var control = Fill(doors.AddComponent<buttonControl>());
+		control.buttonCheck = new bool[2];
+		control.buttonControler = new bool[2];
+		for (int i = 0; i < 2; i++) {
+			var b = new GameObject("button" + i);
+			b.transform.position = new Vector3(6 * i - 3, 1, 70);
+			b.AddComponent<BoxCollider>();
+			var press = b.AddComponent<buttons>();
+			press.butNum = i;
+			press.level = doors;
+		}
+
 		var popup = new GameObject("scorePopup");
 		popup.transform.position = new Vector3(4, 2, 30);
 		popup.AddComponent<Renderer>();

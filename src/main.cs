@@ -192,11 +192,11 @@ public class main : MonoBehaviour
 		
 		if(musicActive)
 		{
-			PlayerPrefs.SetInt("music", 1);
+			PlayerPrefs.SetInt("musicSave", 1);
 		}
 		if(musicActive==false)
 		{
-			PlayerPrefs.SetInt("music", 0);
+			PlayerPrefs.SetInt("musicSave", 0);
 		}
 	}
 	
@@ -207,11 +207,11 @@ public class main : MonoBehaviour
 		
 		if(soundActive)
 		{
-			PlayerPrefs.SetInt("sound", 1);
+			PlayerPrefs.SetInt("soundActive", 1);
 		}
 		if(soundActive==false)
 		{
-			PlayerPrefs.SetInt("sound", 0);
+			PlayerPrefs.SetInt("soundActive", 0);
 		}
 	}
 	
@@ -224,7 +224,7 @@ public class main : MonoBehaviour
 		skorLab.text =  skorr;
 		eniyi.text =  eniyiskor+yourBestScore;
 		resGameSold.text = yeniden;
-		menuGameSold.text = toptukendi;
+		menuGameSold.text = anamenu;
 	}
 	
 	void setEnglish()

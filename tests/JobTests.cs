@@ -329,6 +329,54 @@ public class JobTests {
 		Assert.True(Engine.quit);
 	}
 
+	[Fact]
+	public void J11_GameSettingsAreReadByTheNextSceneAndTurkishLabels() {
+		PlayerPrefs.SetInt("musicSave", 1);
+		PlayerPrefs.SetInt("soundActive", 1);
+		PlayerPrefs.SetInt("langueSave", 1);
+		var m = Game();
+		Assert.Equal(new[] { m.devam, m.yeniden, m.anamenu, m.toptukendi, m.yeniden, m.anamenu },
+			new[] { m.resum, m.resGam, m.exitMenu, m.soldBall, m.resGameSold, m.menuGameSold }.Select(l => l.text));
+		Host.Press("_Camera", "music");
+		Host.Press("_Camera", "sound");
+		Host.Load("mainMenu");
+		var menu = Host.Get<mainMenu>();
+		Assert.False(menu.musicCheck.isChecked || menu.soundsCheck.isChecked);
+		m = Game();
+		Assert.False(m.musicActive || m.soundActive || m.soundsSource.enabled);
+	}
+
+	[Theory]
+	[InlineData(2)]
+	[InlineData(4)]
+	public void J12_BallsPressButtonsAndAllPressedOpenDoors(int count) {
+		PlayerPrefs.SetInt("soundActive", 1);
+		Game();
+		var control = Host.Get<buttonControl>();
+		control.buttonCheck = new bool[count];
+		control.buttonControler = new bool[count];
+		var presses = Engine.objects.Select(g => g.GetComponent<buttons>()).Where(b => b != null).ToList();
+		for (int i = 2; i < count; i++) {
+			var b = new GameObject("button" + i).AddComponent<buttons>();
+			b.butNum = i;
+			b.level = control.gameObject;
+			presses.Add(b);
+		}
+		var ball = new GameObject("ball") { tag = "sphere" }.AddComponent<Collider>();
+		ball.transform.position = new Vector3(50, 50, 0);
+		for (int i = 0; i < count; i++) {
+			Assert.False(control.anima.GetBool("aa") || control.animb.GetBool("bb"));
+			presses[i].gameObject.SendMessage("OnCollisionEnter", new Collision(ball));
+			Host.Run(0.1f);
+			presses[i].gameObject.SendMessage("OnCollisionEnter", new Collision(ball));
+			Host.Run(0.1f);
+			Assert.True(control.buttonCheck[i]);
+			Assert.Equal(i + 1, control.activingZone.played.Count);
+			Assert.Equal(1 + 0.5f * (i + 1), control.activingZone.pitch);
+		}
+		Assert.True(control.anima.GetBool("aa") && control.animb.GetBool("bb"));
+	}
+
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]

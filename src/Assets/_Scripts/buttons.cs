@@ -16,4 +16,9 @@ public class buttons : MonoBehaviour {
 			level.GetComponent<buttonControl>().buttonCheck[butNum]=true;
 		}
 	}
+	void OnCollisionEnter(Collision hit ){
+		if(hit.collider.gameObject.tag== "sphere"){
+			activeBut = true;
+		}
+	}
 }
