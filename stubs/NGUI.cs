@@ -9,10 +9,9 @@ public class UIRect : MonoBehaviour {
 }
 
 public class UIPanel : UIRect { }
-public class UIWidget : UIRect { }
-public class UISprite : UIWidget { }
+public class UISprite : UIRect { }
 
-public class UILabel : UIWidget {
+public class UILabel : UIRect {
 	public UIFont font;
 	string shown;
 	public string text {

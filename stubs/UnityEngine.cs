@@ -12,7 +12,7 @@ namespace UnityEngine {
 
 		public static void Destroy(Object o) { Engine.doomed.Add(o); }
 
-		// Copies a GameObject with its components' field values (arrays copied too) into the scene.
+		// Copies a GameObject with its components' field values into the scene.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			var p = (GameObject)original;
 			var g = new GameObject(p.name + "(Clone)") { tag = p.tag };
@@ -21,9 +21,6 @@ namespace UnityEngine {
 			g.transform.localScale = p.transform.localScale;
 			foreach (var c in p.components.Where(c => !(c is Transform))) {
 				var copy = (Component)c.MemberwiseClone();
-				foreach (var f in copy.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-					if (f.GetValue(copy) is Array a) f.SetValue(copy, a.Clone());
-				if (copy is MonoBehaviour m) m.started = false;
 				copy.gameObject = g;
 				g.components.Add(copy);
 			}
