@@ -487,7 +487,7 @@ public class main : MonoBehaviour
 		force = touch.direction;
 		if(Input.GetKeyDown(KeyCode.Mouse0) && ballNum>0 && shotActive==true && mouseHoverActive==false)
 		{
-			audioSource.GetComponent<AudioSource>().PlayOneShot(putBall);
+			audioSource.PlayOneShot(putBall);
 			
 			aa= Instantiate(ballPrefab[ballSelect], new Vector3(touch.origin.x + 0.1f, touch.origin.y + 0.1f, touch.origin.z + 1), Quaternion.identity) as GameObject;
 			

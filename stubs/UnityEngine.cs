@@ -39,7 +39,6 @@ namespace UnityEngine {
 			transform = AddComponent<Transform>();
 			Engine.objects.Add(this);
 		}
-		public GameObject gameObject => this;
 		public T AddComponent<T>() where T : Component, new() {
 			var c = new T { gameObject = this };
 			components.Add(c);

@@ -22,7 +22,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[0]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 
 					}else{
@@ -37,7 +37,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[1]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 					}else{
 						activingZone.enabled=false;
@@ -54,7 +54,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[0]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 					}else{
 						activingZone.enabled=false;
@@ -68,7 +68,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[1]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 					}else{
 						activingZone.enabled=false;
@@ -81,7 +81,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[2]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 					}else{
 						activingZone.enabled=false;
@@ -94,7 +94,7 @@ public class buttonControl : MonoBehaviour {
 				if(buttonControler[3]==false){
 
 					if(soundss){
-						activingZone.GetComponent<AudioSource>().PlayOneShot( activ);
+						activingZone.PlayOneShot( activ);
 
 					}else{
 						activingZone.enabled=false;

@@ -14,7 +14,7 @@ public class levelDestroy : MonoBehaviour {
 	if(dest==true){
 		destroyTime-=Time.deltaTime;
 	    }
-		if(dest==true  &&  playerr.gameObject.GetComponent<main>().ballNum>0 &&  playerr.gameObject.GetComponent<main>().gamePaused==false){
+		if(dest==true  &&  playerr.GetComponent<main>().ballNum>0 &&  playerr.GetComponent<main>().gamePaused==false){
 			playerDistance=Vector3.Distance (transform.position, playerr.transform.position);
 			if(playerDistance>=60){
 
@@ -24,14 +24,14 @@ public class levelDestroy : MonoBehaviour {
 	}	
 
     void OnTriggerEnter(Collider hit){
-		if(hit.GetComponent<Collider>() .gameObject.tag == "Player"){
+		if(hit.gameObject.tag == "Player"){
 			playerr.GetComponent<main>().levelCreate=true;
 
-			if(dest==false && playerr.gameObject.GetComponent<main>().ballNum>0){
+			if(dest==false && playerr.GetComponent<main>().ballNum>0){
 			hit.gameObject.GetComponent<main>().scoreNum+=5;
 			if(levelAdd==false){
 					levelAdd=true;
-				playerr.gameObject.GetComponent<main>().playerLevelNum+=1;
+				playerr.GetComponent<main>().playerLevelNum+=1;
 					}	
 			}
 			dest=true;

@@ -158,7 +158,7 @@ public class mainMenu : MonoBehaviour {
 
 
 		if(logo.alpha < 1f){
-		logo.gameObject.transform.localScale = Vector3.Lerp(logo.transform.localScale, new Vector3(1.5f,1.5f,1.5f), Time.deltaTime * 0.5f);
+		logo.transform.localScale = Vector3.Lerp(logo.transform.localScale, new Vector3(1.5f,1.5f,1.5f), Time.deltaTime * 0.5f);
 		logo.alpha += Time.deltaTime * 0.6f;
 		}
 
@@ -238,8 +238,8 @@ public class mainMenu : MonoBehaviour {
 		lang = true;
 		//langue saving
 			PlayerPrefs.SetInt("langueSave",1);
-		flagSpriteEN.GetComponent<UISprite>().enabled = false;
-		flagSpriteTR.GetComponent<UISprite>().enabled = true;
+		flagSpriteEN.enabled = false;
+		flagSpriteTR.enabled = true;
 
 		//settings language
 		langueTextSettings.text = turk;
@@ -250,11 +250,11 @@ public class mainMenu : MonoBehaviour {
 
 
 		//tutorTR
-		tutorbg.GetComponent<UISprite>().enabled = false;
-		tutorbgTR.GetComponent<UISprite>().enabled = true;
+		tutorbg.enabled = false;
+		tutorbgTR.enabled = true;
 
-		creditsbg.GetComponent<UISprite>().enabled = false;
-		creditsbgEN.GetComponent<UISprite>().enabled = true;
+		creditsbg.enabled = false;
+		creditsbgEN.enabled = true;
 
 	}
 
@@ -262,8 +262,8 @@ public class mainMenu : MonoBehaviour {
 		lang = false;
 		//langue saving
 		PlayerPrefs.SetInt("langueSave",0);
-		flagSpriteEN.GetComponent<UISprite>().enabled = true;
-		flagSpriteTR.GetComponent<UISprite>().enabled = false;
+		flagSpriteEN.enabled = true;
+		flagSpriteTR.enabled = false;
 
 		//settings language
 		langueTextSettings.text = "English";
@@ -274,11 +274,11 @@ public class mainMenu : MonoBehaviour {
 
 				
 		//tutorEN
-		tutorbg.GetComponent<UISprite>().enabled = true;
-		tutorbgTR.GetComponent<UISprite>().enabled = false;
+		tutorbg.enabled = true;
+		tutorbgTR.enabled = false;
 
-		creditsbg.GetComponent<UISprite>().enabled = true;
-		creditsbgEN.GetComponent<UISprite>().enabled = false;
+		creditsbg.enabled = true;
+		creditsbgEN.enabled = false;
 
 	}
 

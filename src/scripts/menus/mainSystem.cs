@@ -121,19 +121,19 @@ public class mainSystem : MonoBehaviour {
 		//renk seçme
 
 		if (GUI.Button (new Rect (Screen.width - (screeny / 1.5f), Screen.height - (screeny*3),screeny/1.5f,screeny/1.5f), iconred)){
-			buttonKaynak.GetComponent<AudioSource>().PlayOneShot(buttonSes);
+			buttonKaynak.PlayOneShot(buttonSes);
 			yesil = false;
 			redd = true;
 			blue = false;
 		}
 		if (GUI.Button (new Rect (Screen.width - (screeny / 1.5f), Screen.height - (screeny*2),screeny/1.5f,screeny/1.5f), icongreen)){
-			buttonKaynak.GetComponent<AudioSource>().PlayOneShot(buttonSes);
+			buttonKaynak.PlayOneShot(buttonSes);
 			yesil = true;
 			redd = false;
 			blue = false;
 		}
 		if (GUI.Button (new Rect (Screen.width - (screeny / 1.5f), Screen.height - (screeny*1),screeny/1.5f,screeny/1.5f), iconblue)){
-			buttonKaynak.GetComponent<AudioSource>().PlayOneShot(buttonSes);
+			buttonKaynak.PlayOneShot(buttonSes);
 			yesil = false;
 			redd = false;
 			blue = true;
@@ -142,7 +142,7 @@ public class mainSystem : MonoBehaviour {
 		//oklar
 
 		if (GUI.Button (new Rect (0, Screen.height-(screeny*3),screeny/1.5f,screeny/1.5f), arrowUp)){
-			buttonKaynak.GetComponent<AudioSource>().PlayOneShot(buttonSes);
+			buttonKaynak.PlayOneShot(buttonSes);
 			yesil = false;
 			redd = true;
 			blue = false;
@@ -156,7 +156,7 @@ public class mainSystem : MonoBehaviour {
 		}
 
 		if (GUI.Button (new Rect (0, Screen.height-(screeny*2),screeny/1.5f,screeny/1.5f), arrowDown)){
-			buttonKaynak.GetComponent<AudioSource>().PlayOneShot(buttonSes);
+			buttonKaynak.PlayOneShot(buttonSes);
 			yesil = false;
 			redd = true;
 			blue = false;
@@ -178,36 +178,36 @@ public class mainSystem : MonoBehaviour {
 
 		if (GUI.Button (new Rect((screenx / 2) + (screenx) + (screenx - screeny)/ 2 , Screen.height - screeny*3,screeny,screeny), iconGaz)){
 
-			gazKaynak.GetComponent<AudioSource>().PlayOneShot(arabalar[indis].gazSesi);
+			gazKaynak.PlayOneShot(arabalar[indis].gazSesi);
 		}
 				
 				GUI.Button(new Rect(screenx / 2 + (screenx*2) + (screenx - screeny ) / 2, Screen.height - screeny*3,screeny,screeny),frenYap);
 
 		//2
 		if (GUI.Button(new Rect(screenx / 2 + (screenx - screeny) / 2, Screen.height - screeny*2,screeny,screeny),iconkilit)){
-			kilitKaynak.GetComponent<AudioSource>().PlayOneShot(arabalar[indis].lockSes);
+			kilitKaynak.PlayOneShot(arabalar[indis].lockSes);
 			locked = !locked;
 		}
 
 		if (GUI.Button(new Rect(screenx  / 2 + (screenx) + (screenx - screeny  ) / 2, Screen.height - screeny*2,screeny,screeny), iconCalistir)){ //calistirma
-			kaynak.GetComponent<AudioSource>().PlayOneShot(arabalar [indis].arabaMotor);
+			kaynak.PlayOneShot(arabalar [indis].arabaMotor);
 
 		}
 				GUI.Button(new Rect(screenx / 2 + (screenx*2) + (screenx - screeny  ) / 2, Screen.height - screeny*2,screeny,screeny), flasor);
 
 		//3
 		if (GUI.Button(new Rect(screenx / 2  + (screenx - screeny  ) / 2, Screen.height - screeny*1,screeny,screeny), iconfar2)){
-			isikKaynak.GetComponent<AudioSource>().PlayOneShot(isikSes);
+			isikKaynak.PlayOneShot(isikSes);
 			farKisa = !farKisa;	//kısa far
 			farUzun = false;
 		}
 
 		if (GUI.Button(new Rect(screenx / 2  + (screenx) + (screenx - screeny) / 2, Screen.height - screeny*1,screeny,screeny),kornaicon)){ //korna
-			kornaKaynak.GetComponent<AudioSource>().PlayOneShot(arabalar[indis].kornaSesi);
+			kornaKaynak.PlayOneShot(arabalar[indis].kornaSesi);
 		}
 
 		if (GUI.Button(new Rect(screenx / 2 + (screenx*2) + (screenx-screeny) / 2, Screen.height - screeny*1,screeny,screeny), iconfar1)){
-			isikKaynak.GetComponent<AudioSource>().PlayOneShot(isikSes);
+			isikKaynak.PlayOneShot(isikSes);
 			farKisa = false;
 			farUzun = !farUzun; //uzun far
 		}
