@@ -72,12 +72,12 @@ public class circleTrigger : MonoBehaviour {
 		
 	}
 	void crash(){
-		float ahx=Random.Range(shakeRange,-shakeRange);
-		float ahy=Random.Range(shakeRange,-shakeRange);
+		float shakeX=Random.Range(shakeRange,-shakeRange);
+		float shakeY=Random.Range(shakeRange,-shakeRange);
 		
 		
-		GetComponent<Camera>().fieldOfView=fov-ahx;
-		transform.position=new Vector3(camNormal.x-ahx,camNormal.y-ahy,transform.position.z);
+		GetComponent<Camera>().fieldOfView=fov-shakeX;
+		transform.position=new Vector3(camNormal.x-shakeX,camNormal.y-shakeY,transform.position.z);
 		if(GetComponent<main>().blood.alpha>0){
 			GetComponent<main>().blood.alpha-=Time.deltaTime*0.6f;
 		}
