@@ -1,4 +1,4 @@
-// One test a job of JOBS.md, through the example's scenes, frames and clicks, with the mistakes that the code checks for.
+// One test a job, through the example's scenes, frames and clicks, with the mistakes that the code checks for.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -27,7 +27,7 @@ public class JobTests {
 	static int Balls() => Engine.objects.Count(g => g.name == "ball(Clone)");
 
 	[Fact]
-	public void J1_IntroFadesLogoThenLoadsLanguageOnFirstLaunchAndMenuAfter() {
+	public void IntroFadesLogoThenLoadsLanguageOnFirstLaunchAndMenuAfter() {
 		Host.Load("intro");
 		var logo = Host.Get<intro>().logo;
 		Host.Run(1);
@@ -53,7 +53,7 @@ public class JobTests {
 	[Theory]
 	[InlineData("en", 0)]
 	[InlineData("tr", 1)]
-	public void J2_LanguageChoiceIsSavedThenMenuLoads(string button, int langueSave) {
+	public void LanguageChoiceIsSavedThenMenuLoads(string button, int langueSave) {
 		Host.Load("language");
 		Host.Run(0.5f);
 		var selector = Host.Get<languageSelect>().selector;
@@ -68,7 +68,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_MenuRestoresSettingsAndFliesThroughCopiedLevels() {
+	public void MenuRestoresSettingsAndFliesThroughCopiedLevels() {
 		PlayerPrefs.SetInt("musicSave", 1);
 		PlayerPrefs.SetInt("langueSave", 1);
 		Host.Load("mainMenu");
@@ -89,7 +89,7 @@ public class JobTests {
 	[InlineData("tutorial", "tutorial")]
 	[InlineData("settings", null)]
 	[InlineData("creditsMessage", null)]
-	public void J3_MenuButtonClosesPanelsThenLoadsOrOpensItsMenu(string button, string scene) {
+	public void MenuButtonClosesPanelsThenLoadsOrOpensItsMenu(string button, string scene) {
 		Host.Load("mainMenu");
 		Host.Run(1);
 		var m = Host.Get<mainMenu>();
@@ -113,7 +113,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_MenuSwapsLanguageAndTogglesMusicAndSounds() {
+	public void MenuSwapsLanguageAndTogglesMusicAndSounds() {
 		PlayerPrefs.SetInt("musicSave", 1);
 		PlayerPrefs.SetInt("soundActive", 1);
 		Host.Load("mainMenu");
@@ -142,7 +142,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_LoadingDrawsBackgroundThenLoadsGame() {
+	public void LoadingDrawsBackgroundThenLoadsGame() {
 		Host.Load("loading");
 		Host.Run(1);
 		Assert.Equal(new[] { Host.Get<loadingScene>().bg }, GUI.drawn);
@@ -152,7 +152,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J5_GameAppliesSettingsCountsDownAndShowsLabels() {
+	public void GameAppliesSettingsCountsDownAndShowsLabels() {
 		PlayerPrefs.SetInt("musicSave", 1);
 		var m = Game();
 		Assert.Equal("Resume Game", m.resum.text);
@@ -175,7 +175,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_ClickThrowsBallAlongItsRayOnlyWhenAllowed() {
+	public void ClickThrowsBallAlongItsRayOnlyWhenAllowed() {
 		PlayerPrefs.SetInt("soundActive", 1);
 		var m = Game();
 		Host.Click(400, 240);
@@ -200,7 +200,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_LevelsAreLaidAheadScoredOnceAndDestroyedBehind() {
+	public void LevelsAreLaidAheadScoredOnceAndDestroyedBehind() {
 		var m = Game();
 		Host.Run(0.3f);
 		var levels = Engine.objects.Where(g => g.GetComponent<levelDestroy>() != null).ToList();
@@ -224,7 +224,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_DeepLevelsChangeFogSpeedAndPrefabRange() {
+	public void DeepLevelsChangeFogSpeedAndPrefabRange() {
 		var m = Game();
 		RenderSettings.fogColor = new Color(0, 0, 0, 1);
 		m.playerLevelNum = 112;
@@ -241,7 +241,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_CrashIntoGlassOrDoorCostsTenBallsAndShakes() {
+	public void CrashIntoGlassOrDoorCostsTenBallsAndShakes() {
 		PlayerPrefs.SetInt("soundActive", 1);
 		var m = Game();
 		var crash = Host.Get<circleTrigger>();
@@ -268,7 +268,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J9_PauseStopsEverythingAndResumeNeedsBalls() {
+	public void PauseStopsEverythingAndResumeNeedsBalls() {
 		var m = Game();
 		Host.Until(() => m.shotActive);
 		Assert.InRange(m.pausePanel.transform.localScale.x, 0.5f, 0.51f);
@@ -296,7 +296,7 @@ public class JobTests {
 	[Theory]
 	[InlineData(0, 0)]
 	[InlineData(2, 1)]
-	public void J10_OutOfBallsEndsGameStoresScoreAndShowsBest(int reklamihtimali, int ads) {
+	public void OutOfBallsEndsGameStoresScoreAndShowsBest(int reklamihtimali, int ads) {
 		PlayerPrefs.SetInt("soundActive", 1);
 		PlayerPrefs.SetInt("bestArray", 1);
 		PlayerPrefs.SetFloat("scores1", 40);
@@ -316,7 +316,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_GameOverButtonsLoadTheirSceneOrQuit() {
+	public void GameOverButtonsLoadTheirSceneOrQuit() {
 		foreach (var (button, scene) in new[] { ("resGame", "game"), ("mainMenu", "mainMenu"), ("resTutorial", "tutorial") }) {
 			var m = Game();
 			Host.Press("_Camera", button);
@@ -330,7 +330,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_GameSettingsAreReadByTheNextSceneAndTurkishLabels() {
+	public void GameSettingsAreReadByTheNextSceneAndTurkishLabels() {
 		PlayerPrefs.SetInt("musicSave", 1);
 		PlayerPrefs.SetInt("soundActive", 1);
 		PlayerPrefs.SetInt("langueSave", 1);
@@ -349,7 +349,7 @@ public class JobTests {
 	[Theory]
 	[InlineData(2)]
 	[InlineData(4)]
-	public void J12_BallsPressButtonsAndAllPressedOpenDoors(int count) {
+	public void BallsPressButtonsAndAllPressedOpenDoors(int count) {
 		PlayerPrefs.SetInt("soundActive", 1);
 		Game();
 		var control = Host.Get<buttonControl>();
@@ -380,7 +380,7 @@ public class JobTests {
 	[Theory]
 	[InlineData(0)]
 	[InlineData(1)]
-	public void J13_TutorialShowsTextsOnTimelineThenStops(int langueSave) {
+	public void TutorialShowsTextsOnTimelineThenStops(int langueSave) {
 		PlayerPrefs.SetInt("langueSave", langueSave);
 		var m = Game("tutorial");
 		var t = Host.Get<tutorial>();
@@ -404,7 +404,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_ScorePopupRisesGrowsFadesThenGoes() {
+	public void ScorePopupRisesGrowsFadesThenGoes() {
 		Game();
 		var popup = GameObject.Find("scorePopup");
 		var start = popup.transform.position;
@@ -417,7 +417,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_PropTurnsByRotTimesSpeed() {
+	public void PropTurnsByRotTimesSpeed() {
 		Game();
 		var prop = Host.Get<rotation>();
 		prop.transform.rotation = Quaternion.identity;
@@ -426,7 +426,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_ShowroomButtonsBrowseColourLockLightsAndSound() {
+	public void ShowroomButtonsBrowseColourLockLightsAndSound() {
 		Host.Load("mainSystem");
 		var s = Host.Get<mainSystem>();
 		void Tap(float x, float y) {
