@@ -1,4 +1,4 @@
-// One test a job, through the example's scenes, frames and clicks, with the mistakes that the code checks for.
+// Each scene played through the example's frames and clicks, with the mistakes that the code checks for.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -6,8 +6,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
-	public JobTests() {
+public class SceneTests {
+	public SceneTests() {
 		PlayerPrefs.DeleteAll();
 		AdmobVNTIS_Interstitial.shown = 0;
 	}
